@@ -55,42 +55,42 @@ namespace App_DiagS160
 
 			EntryConf e;
 
-			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.UINT16, 1));
+			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.t_u16, 1));
 			e.setValueString((0).ToString());
 			e.OnValueChange += new EventHandler(this.ec_OnValueChange);
 			_dc.addEntryConf(e);
 
-			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 12, 1, EntryType.UINT8, 1));
+			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 12, 1, EntryType.t_u8, 1));
 			e.setValueString((0).ToString());
 			e.OnValueChange += new EventHandler(this.ec_OnValueChange);
 			_dc.addEntryConf(e);
 
-			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 4, 2, EntryType.INT16, 1));
+			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 4, 2, EntryType.t_s16, 1));
 			e.setValueString((0).ToString());
 			e.OnValueChange += new EventHandler(this.ec_OnValueChange);
 			_dc.addEntryConf(e);
 
-			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 6, 4, 1, EntryType.UINT8, 1));
+			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 6, 4, 1, EntryType.t_u8, 1));
 			e.setValueString((0).ToString());
 			e.OnValueChange += new EventHandler(this.ec_OnValueChange);
 			_dc.addEntryConf(e);
 
-			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 6, 2, EntryType.INT16, 1));
+			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 6, 2, EntryType.t_s16, 1));
 			e.setValueString((0).ToString());
 			e.OnValueChange += new EventHandler(this.ec_OnValueChange);
 			_dc.addEntryConf(e);
 
-			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 9, 2, EntryType.INT16, 1));
+			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 9, 2, EntryType.t_s16, 1));
 			e.setValueString((0).ToString());
 			e.OnValueChange += new EventHandler(this.ec_OnValueChange);
 			_dc.addEntryConf(e);
 
-			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 7, 2, EntryType.INT16, 1));
+			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 7, 2, EntryType.t_s16, 1));
 			e.setValueString((0).ToString());
 			e.OnValueChange += new EventHandler(this.ec_OnValueChange);
 			_dc.addEntryConf(e);
 
-			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 10, 2, EntryType.INT16, 1));
+			e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 10, 2, EntryType.t_s16, 1));
 			e.setValueString((0).ToString());
 			e.OnValueChange += new EventHandler(this.ec_OnValueChange);
 			_dc.addEntryConf(e);

@@ -29,22 +29,22 @@ namespace App_DiagS160
 
             // The third argument 1 or 11, 15, 13 is the address RefreshControl looks up, so the
             // two must change together.
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.ENTRY_TYPE_UNS16,1));
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.t_u16,1));
             ec.setValueString(0.ToString());
             ec.OnValueChange += this.ec_OnValueChange;
             _dc.addEntryConf(ec);
 
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 11, 2, EntryType.ENTRY_TYPE_SIGNED16, 1));
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 11, 2, EntryType.t_s16, 1));
             ec.setValueString(0.ToString());
             ec.OnValueChange += this.ec_OnValueChange;
             _dc.addEntryConf(ec);
 
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 15, 2, EntryType.ENTRY_TYPE_SIGNED16, 1));
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 15, 2, EntryType.t_s16, 1));
             ec.setValueString(0.ToString());
             ec.OnValueChange += this.ec_OnValueChange;
             _dc.addEntryConf(ec);
 
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 13, 2, EntryType.ENTRY_TYPE_SIGNED16, 1));
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 13, 2, EntryType.t_s16, 1));
             ec.setValueString(0.ToString());
             ec.OnValueChange += this.ec_OnValueChange;
             _dc.addEntryConf(ec);

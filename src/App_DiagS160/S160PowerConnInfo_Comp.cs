@@ -46,17 +46,17 @@ namespace App_DiagS160
         {
 	        _dc = new DicoConf();
 
-	        EntryConf _c= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.VarType_u16, 1));
+	        EntryConf _c= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.t_u16, 1));
 	        _c.setValueString((0).ToString());
 		    _c.OnValueChange += new System.EventHandler( ec_OnValueChange );
 	        _dc.addEntryConf ( _c );
 
-	        _c= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 3, 2, EntryType.VarType_s16, 1));
+	        _c= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 3, 2, EntryType.t_s16, 1));
 	        _c.setValueString((0).ToString());
 		    _c.OnValueChange += new System.EventHandler( ec_OnValueChange );
 	        _dc.addEntryConf ( _c );
 
-	        _c= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 5, 2, EntryType.VarType_s16, 1));
+	        _c= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 5, 2, EntryType.t_s16, 1));
 	        _c.setValueString((0).ToString());
 		    _c.OnValueChange += new System.EventHandler( ec_OnValueChange );
 	        _dc.addEntryConf ( _c );

@@ -57,46 +57,46 @@ namespace App_DiagS160
             _dc = new DicoConf();
             // Each watched entry starts at zero and reports its value changes, so the panel
             // redraws whenever the dictionary is updated.
-            var ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.uint16, 1));
+            var ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.t_u16, 1));
             ec.setValueString((0).ToString());
             ec.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(ec);
 
             // The entry keys here must match the lookups in RefreshControl, or that indicator will
             // always show zero or "?".
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1103, 3, 1, EntryType.uint8, 1));
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1103, 3, 1, EntryType.t_u8, 1));
             ec.setValueString((0).ToString());
             ec.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(ec);
 
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 9, 2, EntryType.int16, 1));
-            ec.setValueString((0).ToString());
-            ec.OnValueChange += ec_OnValueChange;
-            _dc.addEntryConf(ec);
-
-
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 10, 2, EntryType.int16, 1));
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 9, 2, EntryType.t_s16, 1));
             ec.setValueString((0).ToString());
             ec.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(ec);
 
 
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 11, 2, EntryType.int16, 1));
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 10, 2, EntryType.t_s16, 1));
             ec.setValueString((0).ToString());
             ec.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(ec);
 
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 15, 2, EntryType.int16, 1));
+
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 11, 2, EntryType.t_s16, 1));
             ec.setValueString((0).ToString());
             ec.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(ec);
 
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 13, 2, EntryType.int16, 1));
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 15, 2, EntryType.t_s16, 1));
             ec.setValueString((0).ToString());
             ec.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(ec);
 
-            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 12, 2, EntryType.int16, 1));
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 13, 2, EntryType.t_s16, 1));
+            ec.setValueString((0).ToString());
+            ec.OnValueChange += ec_OnValueChange;
+            _dc.addEntryConf(ec);
+
+            ec = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 12, 2, EntryType.t_s16, 1));
             ec.setValueString((0).ToString());
             ec.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(ec);

@@ -39,33 +39,33 @@ namespace App_DiagS160 {
 
             // This is the only entry on the STM peripheral; the rest are on MSP, so a wheel switch
             // retargets the two groups separately.
-            EntryConf entryBattChargeState = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.typeward, 1));
+            EntryConf entryBattChargeState = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.t_u16, 1));
             entryBattChargeState.setValueString(0.ToString());
             entryBattChargeState.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entryBattChargeState);
 
-            EntryConf entryBattLevel = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 10, 2, EntryType.typeward, 1));
+            EntryConf entryBattLevel = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 10, 2, EntryType.t_u16, 1));
             entryBattLevel.setValueString(0.ToString());
             entryBattLevel.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entryBattLevel);
 
-            EntryConf entryInstantBatteryVoltage = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 4, 2, EntryType.typeint16, 1));
+            EntryConf entryInstantBatteryVoltage = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 4, 2, EntryType.t_s16, 1));
             entryInstantBatteryVoltage.setValueString(0.ToString());
             entryInstantBatteryVoltage.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entryInstantBatteryVoltage);
 
-            EntryConf entryInstantBatteryCurrent = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 5, 2, EntryType.typeint16, 1));
+            EntryConf entryInstantBatteryCurrent = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 5, 2, EntryType.t_s16, 1));
             entryInstantBatteryCurrent.setValueString(0.ToString());
             entryInstantBatteryCurrent.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entryInstantBatteryCurrent);
 
             // One-byte signed entry at 6/6. RefreshControl shows it as the charge percentage.
-            EntryConf entryBatteryTemp = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 6, 6, 1, EntryType.typeint8, 1));
+            EntryConf entryBatteryTemp = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 6, 6, 1, EntryType.t_s8, 1));
             entryBatteryTemp.setValueString(0.ToString());
             entryBatteryTemp.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entryBatteryTemp);
 
-            EntryConf entryNPBStatus = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 8, 5, 1, EntryType.typeint8, 1));
+            EntryConf entryNPBStatus = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 8, 5, 1, EntryType.t_s8, 1));
             entryNPBStatus.setValueString(0.ToString());
             entryNPBStatus.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entryNPBStatus);

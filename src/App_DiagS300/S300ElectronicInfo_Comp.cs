@@ -73,14 +73,14 @@ namespace App_DiagS300
 			_dc				= new DicoConf();
 			EntryConf e;
 
-			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP,	1, 10, 2, EntryType.e_U16,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
-			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP,	1, 5, 2, EntryType.e_S16,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
-			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM,	1, 6, 2, EntryType.e_S16,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
-			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM,	1, 4, 2, EntryType.e_S16,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
-			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM,	1, 5, 2, EntryType.e_S16,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
-			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP,	9, 0, 1, EntryType.e_Byte,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
-			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM,	9, 0, 1, EntryType.e_Byte,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
-			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP,	8, 5, 1, EntryType.e_Byte,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
+			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP,	1, 10, 2, EntryType.t_u16,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
+			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP,	1, 5, 2, EntryType.t_s16,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
+			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM,	1, 6, 2, EntryType.t_s16,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
+			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM,	1, 4, 2, EntryType.t_s16,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
+			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM,	1, 5, 2, EntryType.t_s16,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
+			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP,	9, 0, 1, EntryType.t_u8,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
+			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM,	9, 0, 1, EntryType.t_u8,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
+			e				= new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP,	8, 5, 1, EntryType.t_u8,	1));	e.setValueString(0.ToString());		e.OnValueChange +=new EventHandler(ec_OnValueChange);		_dc.addEntryConf(e);
 		}
 
 		/// <summary>

@@ -71,40 +71,40 @@ namespace App_DiagS160.Composants
             // Each entry starts at 0 and raises a redraw whenever its value changes.
             // RefreshControl looks entries up by these same index and subindex pairs, so both
             // lists must change together.
-            var e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 3, 1, EntryType.e_EntryUnsignedShort, 1));
+            var e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 3, 1, EntryType.t_u8, 1));
             e.setValueString(0.ToString());
             e.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(e);
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 5, 1, EntryType.e_EntryUnsignedShort, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 5, 1, EntryType.t_u8, 1));
             e.setValueString(0.ToString());
             e.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(e);
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 6, 1, EntryType.e_EntryUnsignedShort, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 6, 1, EntryType.t_u8, 1));
             e.setValueString(0.ToString());
             e.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(e);
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 12, 1, EntryType.e_EntryUnsignedShort, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 12, 1, EntryType.t_u8, 1));
             e.setValueString(0.ToString());
             e.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(e);
             
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 4, 2, EntryType.e_EntryShort, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 4, 2, EntryType.t_s16, 1));
             e.setValueString(0.ToString());
             e.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(e);
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 6, 2, EntryType.e_EntryShort, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 6, 2, EntryType.t_s16, 1));
             e.setValueString(0.ToString());
             e.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(e);
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 9, 2, EntryType.e_EntryShort, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 9, 2, EntryType.t_s16, 1));
             e.setValueString(0.ToString());
             e.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(e);
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 7, 2, EntryType.e_EntryShort, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 7, 2, EntryType.t_s16, 1));
             e.setValueString(0.ToString());
             e.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(e);
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 10, 2, EntryType.e_EntryShort, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 10, 2, EntryType.t_s16, 1));
             e.setValueString(0.ToString());
             e.OnValueChange += ec_OnValueChange;
             _dc.addEntryConf(e);

@@ -52,7 +52,7 @@ namespace App_DiagS160.Composants
 			// so every value change redraws the panel.
 			for (byte i = 1; i <= 17; i++)
 			{
-				e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, i, 2, EntryType.INT16, 1));
+				e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, i, 2, EntryType.t_s16, 1));
 				e.setValueString((0).ToString());
 				e.OnValueChange += new EventHandler(this.ec_OnValueChange);
 				_dc.addEntryConf(e);

@@ -105,7 +105,7 @@ namespace App_DiagS160.Composants
                     
                         // Writes value 7 to entry 255/1 of the wheel's MSP device as the reset
                         // command.
-                        EntryConf ec = new EntryConf(new EntryDesc(myMspRoue, 255, 1, 1, EntryType.uint8, 1));
+                        EntryConf ec = new EntryConf(new EntryDesc(myMspRoue, 255, 1, 1, EntryType.t_u8, 1));
                         ec.setValueString("7");
                         ezB.setEntryConfig(ec, sp, false);
                 }
@@ -163,15 +163,15 @@ namespace App_DiagS160.Composants
                 {
                    // The forced-charge command is three writes sent in this order over one open
                    // port; a failure midway leaves the earlier writes applied.
-                   var  ec = new EntryConf(new EntryDesc(myMspRoue, 8, 9, 1, EntryType.boolean, 1));
+                   var  ec = new EntryConf(new EntryDesc(myMspRoue, 8, 9, 1, EntryType.t_bool, 1));
                     ec.setValueString(true.ToString());
                     ezB.setEntryConfig(ec, sp, false);
 
-                    ec = new EntryConf(new EntryDesc(myMspRoue, 6, 9, 1, EntryType.uint8, 1));
+                    ec = new EntryConf(new EntryDesc(myMspRoue, 6, 9, 1, EntryType.t_u8, 1));
                     ec.setValueString("0");
                     ezB.setEntryConfig(ec, sp, false);
 
-                    ec = new EntryConf(new EntryDesc(myMspRoue, 6, 10, 1, EntryType.boolean, 1));
+                    ec = new EntryConf(new EntryDesc(myMspRoue, 6, 10, 1, EntryType.t_bool, 1));
                     ec.setValueString(true.ToString());
                     ezB.setEntryConfig(ec, sp, false);
                 }

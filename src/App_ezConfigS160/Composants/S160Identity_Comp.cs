@@ -46,44 +46,44 @@ namespace App_ezConfigS160.Composants
             _dc = new DicoConf(); 
             // Every numeric entry is seeded with "0" so the panel shows zeros until real values
             // arrive.
-            EntryConf _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 20, 2, EntryType.VarType_u16, 1));
+            EntryConf _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 20, 2, EntryType.t_u16, 1));
             _c.setValueString((0).ToString());
             _c.OnValueChange += new System.EventHandler(ec_OnValueChange);
             _dc.addEntryConf(_c);
 
-            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 9, 2, EntryType.VarType_u16, 1));
+            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 9, 2, EntryType.t_u16, 1));
             _c.setValueString((0).ToString());
             _c.OnValueChange += new System.EventHandler(ec_OnValueChange);
             _dc.addEntryConf(_c);
 
-            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 21, 2, EntryType.VarType_u16, 1));
+            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 21, 2, EntryType.t_u16, 1));
             _c.setValueString((0).ToString());
             _c.OnValueChange += new System.EventHandler(ec_OnValueChange);
             _dc.addEntryConf(_c);
 
             // Registered but never read by RefreshControl or ToText.
-            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 22, 1, EntryType.VarType_u8, 1));
+            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 22, 1, EntryType.t_u8, 1));
             _c.setValueString((0).ToString());
             _c.OnValueChange += new System.EventHandler(ec_OnValueChange);
             _dc.addEntryConf(_c);
 
-            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 4, 28, 1, EntryType.VarType_u8, 1));
+            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 4, 28, 1, EntryType.t_u8, 1));
             _c.setValueString((0).ToString());
             _c.OnValueChange += new System.EventHandler(ec_OnValueChange);
             _dc.addEntryConf(_c);
 
-            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 4, 33, 1, EntryType.VarType_bool, 1));
+            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 4, 33, 1, EntryType.t_bool, 1));
             _c.setValueString((0).ToString());
             _c.OnValueChange += new System.EventHandler(ec_OnValueChange);
             _dc.addEntryConf(_c);
 
-            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 12, 1, EntryType.VarType_u8, 1));
+            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 8, 12, 1, EntryType.t_u8, 1));
             _c.setValueString((0).ToString());
             _c.OnValueChange += new System.EventHandler(ec_OnValueChange);
             _dc.addEntryConf(_c);
 
-            // The string entry gets no initial value, unlike the numeric ones.
-            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 8, 8, EntryType.VarType_string, 8));
+            // The serial entry gets no initial value, unlike the numeric ones.
+            _c = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 8, 8, EntryType.t_hexChar, 8));
             _c.OnValueChange += new System.EventHandler(ec_OnValueChange);
             _dc.addEntryConf(_c);
         }

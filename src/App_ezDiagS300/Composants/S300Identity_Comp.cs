@@ -29,28 +29,28 @@ namespace App_ezDiagS300.Composants
             _dc = new DicoConf();
             // Software reference, major version, minor version and hardware serial are read on
             // MSP. Only the regen flag lives on STM.
-            EntryConf entrySoftSN = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 9, 23, 2, EntryType.typeward, 1));
+            EntryConf entrySoftSN = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 9, 23, 2, EntryType.t_u16, 1));
             entrySoftSN.setValueString(0.ToString());
             entrySoftSN.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entrySoftSN);
 
-            EntryConf entrySoftVer = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 9, 2, 2, EntryType.typeward, 1));
+            EntryConf entrySoftVer = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 9, 2, 2, EntryType.t_u16, 1));
             entrySoftVer.setValueString(0.ToString());
             entrySoftVer.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entrySoftVer);
 
-            EntryConf entrySoftVerMinor = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 9, 8, 2, EntryType.typeward, 1));
+            EntryConf entrySoftVerMinor = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 9, 8, 2, EntryType.t_u16, 1));
             entrySoftVerMinor.setValueString(0.ToString());
             entrySoftVerMinor.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entrySoftVerMinor);
 
-            // This is an eight-unit string entry; its default text is also used by ClearControl.
-            EntryConf entryHardSN = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 5, 5, 8, EntryType.typestring, 8));
+            // This is an eight-byte hex entry; its default text is also used by ClearControl.
+            EntryConf entryHardSN = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 5, 5, 8, EntryType.t_hexChar, 8));
             entryHardSN.setValueString("00000AA00A100000");
             entryHardSN.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entryHardSN);
 
-            EntryConf entryRegen = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 4, 2, 1, EntryType.typebool, 1));
+            EntryConf entryRegen = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 4, 2, 1, EntryType.t_bool, 1));
             // This default has to stay parsable by Boolean.TryParse, otherwise the checkbox falls
             // back to unchecked.
             entryRegen.setValueString("False");

@@ -42,6 +42,10 @@ namespace braroRia.ezDico
         public DicoForm(DicoConf dicoConf)
         {
             InitializeComponent();
+            DicoDesc dicoDesc = new DicoDesc();
+            foreach (EntryConf ec in dicoConf._entries)
+                dicoDesc.entries.Add(ec.eDesc);
+            LoadTreeView(dicoDesc);
         }
 
         /// <summary>

@@ -60,6 +60,11 @@ namespace braroRia.Lib.Communication.ezSerialPort
             if (cb_listePort.Items.Count == 1)
                 cb_listePort.SelectedIndex = 0;
         }
+
+        private void cb_listePort_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CallOnSelectedPortChange();
+        }
         #endregion events handlers
 
         #region Disposing
@@ -109,6 +114,7 @@ namespace braroRia.Lib.Communication.ezSerialPort
             this.cb_listePort.Name = "cb_listePort";
             this.cb_listePort.Size = new System.Drawing.Size(94, 21);
             this.cb_listePort.TabIndex = 13;
+            this.cb_listePort.SelectedIndexChanged += new System.EventHandler(this.cb_listePort_SelectedIndexChanged);
             // 
             // SerialPortSelector_Comp
             // 

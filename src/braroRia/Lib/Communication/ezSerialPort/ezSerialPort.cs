@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO.Ports;
 using System.Management;
-using braroRia.Lib.Frame;
 
 namespace braroRia.Lib.Communication.ezSerialPort
 {
@@ -100,7 +99,8 @@ namespace braroRia.Lib.Communication.ezSerialPort
             int res;
             
             res = base.ReadByte();
-            
+            if (this.readEvent != null)
+                this.readEvent(this, (byte)res);
             return res;
         }
 
