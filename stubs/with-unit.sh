@@ -39,7 +39,9 @@ for i in $(seq 50); do
     [ -e "$side/unit" ] && [ -e "$side/silent" ] && [ -e "$EZBOX_PORT" ] && [ -e "$EZBOX_SILENT_PORT" ] && break
     sleep 0.1
 done
-mono "$unit" "$side/unit" "$here/ezUnit/unit-values.txt" > "${EZUNIT_LOG:-/dev/stdout}" &
+exec 3>&1
+[ -z "${EZUNIT_LOG:-}" ] || exec 3>"$EZUNIT_LOG"
+mono "$unit" "$side/unit" "$here/ezUnit/unit-values.txt" >&3 &
 pids+=($!)
 sleep 1
 

@@ -36,6 +36,7 @@ namespace braroRia.Tests
             {
                 ezBox box = new ezBox(new DicoDesc());
                 Assert.NotEqual("", box.SearchCommType(sp));
+                box.maxNumberOfRetry = 2;
                 box.MajConfig(sp, dc);
             }
         }
@@ -68,6 +69,11 @@ namespace braroRia.Tests
             form.Controls.Add(control);
             form.Show();
             return form;
+        }
+
+        public static string Flags(Control parent, params string[] names)
+        {
+            return string.Concat(names.Select(name => Find<CheckBox>(parent, name).Checked ? "1" : "0"));
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
