@@ -19,14 +19,9 @@ namespace braroRia.Tests
     /// </summary>
     public class S300PanelTests
     {
-        static string Text(Control panel, string name)
-        {
-            return Unit.Find<Label>(panel, name).Text;
-        }
-
         static Color[] Backs(Control panel, params string[] names)
         {
-            return names.Select(name => Unit.Find<Panel>(panel, name).BackColor).ToArray();
+            return names.Select(name => Unit.Back(panel, name)).ToArray();
         }
 
         [Fact]
@@ -34,27 +29,27 @@ namespace braroRia.Tests
         {
             S300BatteryInfo_Comp p = new S300BatteryInfo_Comp();
             Unit.Read(p.ControlDicoConf);
-            Assert.Equal("80 % Batt Level", Text(p, "lab_BattLevel"));
-            Assert.Equal((25.37).ToString("00.0") + " °C", Text(p, "lab_BattTemp"));
+            Assert.Equal("80 % Batt Level", Unit.Text(p, "lab_BattLevel"));
+            Assert.Equal((25.37).ToString("00.0") + " °C", Unit.Text(p, "lab_BattTemp"));
             Assert.Equal(Color.Red, Backs(p, "pan_BattTemp")[0]);
 
             p.SetWheelIndex(1);
             Unit.Read(p.ControlDicoConf);
             Assert.Equal("30", p.ControlDicoConf.getEntryConf(ezDicoPeriph.e_RoueMSP_1, 6, 6).getValueString());
-            Assert.Equal("30 % Batt Level", Text(p, "lab_BattLevel"));
-            Assert.Equal((19.0).ToString("00.0") + " °C", Text(p, "lab_BattTemp"));
+            Assert.Equal("30 % Batt Level", Unit.Text(p, "lab_BattLevel"));
+            Assert.Equal((19.0).ToString("00.0") + " °C", Unit.Text(p, "lab_BattTemp"));
             Assert.Equal(Color.LawnGreen, Backs(p, "pan_BattTemp")[0]);
 
             p.ClearControl();
             Assert.Equal("0", p.ControlDicoConf.getEntryConf(ezDicoPeriph.e_RoueMSP_1, 6, 6).getValueString());
-            Assert.Equal("-- % Batt Level", Text(p, "lab_BattLevel"));
-            Assert.Equal("- °C", Text(p, "lab_BattTemp"));
+            Assert.Equal("-- % Batt Level", Unit.Text(p, "lab_BattLevel"));
+            Assert.Equal("- °C", Unit.Text(p, "lab_BattTemp"));
             Assert.Equal(Color.Gray, Backs(p, "pan_BattTemp")[0]);
 
             p.SetWheelIndex(2);
             Unit.Read(p.ControlDicoConf);
-            Assert.Equal("-- % Batt Level", Text(p, "lab_BattLevel"));
-            Assert.Equal((0.0).ToString("00.0") + " °C", Text(p, "lab_BattTemp"));
+            Assert.Equal("-- % Batt Level", Unit.Text(p, "lab_BattLevel"));
+            Assert.Equal((0.0).ToString("00.0") + " °C", Unit.Text(p, "lab_BattTemp"));
         }
 
         [Fact]
@@ -65,33 +60,33 @@ namespace braroRia.Tests
             Color g = Color.LawnGreen, r = Color.Red;
             Unit.Read(p.ControlDicoConf);
             Assert.Equal(new[] { g, r, r, r, g, r, g }, Backs(p, lights));
-            Assert.Equal("Battery voltage low", Text(p, "lab_LowBatt"));
-            Assert.Equal((24.5).ToString("0") + " V", Text(p, "lab_VPower"));
-            Assert.Equal((25.37).ToString("0") + " °C", Text(p, "lab_TCell1"));
-            Assert.Equal((12.15).ToString("0") + " °C", Text(p, "lab_TCell2"));
-            Assert.Equal((24.3).ToString("0") + " °C", Text(p, "lab_TMos"));
-            Assert.Equal((12.1).ToString("0") + " °C", Text(p, "lab_TMot"));
+            Assert.Equal("Battery voltage low", Unit.Text(p, "lab_LowBatt"));
+            Assert.Equal((24.5).ToString("0") + " V", Unit.Text(p, "lab_VPower"));
+            Assert.Equal((25.37).ToString("0") + " °C", Unit.Text(p, "lab_TCell1"));
+            Assert.Equal((12.15).ToString("0") + " °C", Unit.Text(p, "lab_TCell2"));
+            Assert.Equal((24.3).ToString("0") + " °C", Unit.Text(p, "lab_TMos"));
+            Assert.Equal((12.1).ToString("0") + " °C", Unit.Text(p, "lab_TMot"));
 
             p.SetWheelIndex(1);
             Unit.Read(p.ControlDicoConf);
             Assert.Equal(new[] { r, r, g, g, r, g, r }, Backs(p, lights));
-            Assert.Equal("Battery voltage OK", Text(p, "lab_LowBatt"));
-            Assert.Equal("25 V", Text(p, "lab_VPower"));
-            Assert.Equal("19 °C", Text(p, "lab_TCell1"));
-            Assert.Equal("23 °C", Text(p, "lab_TCell2"));
-            Assert.Equal("21 °C", Text(p, "lab_TMos"));
-            Assert.Equal("22 °C", Text(p, "lab_TMot"));
+            Assert.Equal("Battery voltage OK", Unit.Text(p, "lab_LowBatt"));
+            Assert.Equal("25 V", Unit.Text(p, "lab_VPower"));
+            Assert.Equal("19 °C", Unit.Text(p, "lab_TCell1"));
+            Assert.Equal("23 °C", Unit.Text(p, "lab_TCell2"));
+            Assert.Equal("21 °C", Unit.Text(p, "lab_TMos"));
+            Assert.Equal("22 °C", Unit.Text(p, "lab_TMot"));
 
             p.ClearControl();
             Assert.All(Backs(p, lights), c => Assert.Equal(Color.Gray, c));
-            Assert.Equal("Battery voltage", Text(p, "lab_LowBatt"));
-            Assert.Equal("0 V", Text(p, "lab_VPower"));
+            Assert.Equal("Battery voltage", Unit.Text(p, "lab_LowBatt"));
+            Assert.Equal("0 V", Unit.Text(p, "lab_VPower"));
 
             p.SetWheelIndex(2);
             Unit.Read(p.ControlDicoConf);
             Assert.All(Backs(p, lights), c => Assert.Equal(Color.Gray, c));
-            Assert.Equal("- V", Text(p, "lab_VPower"));
-            Assert.Equal("- °C", Text(p, "lab_TMot"));
+            Assert.Equal("- V", Unit.Text(p, "lab_VPower"));
+            Assert.Equal("- °C", Unit.Text(p, "lab_TMot"));
         }
 
         [Fact]
@@ -99,9 +94,9 @@ namespace braroRia.Tests
         {
             S300Identity_Comp p = new S300Identity_Comp();
             Unit.Read(p.ControlDicoConf);
-            Assert.Equal("1234", Text(p, "lab_RefSoft"));
-            Assert.Equal("B.5", Text(p, "lab_VerSoft"));
-            Assert.Equal("00000AA00A10", Text(p, "lab_Serial"));
+            Assert.Equal("1234", Unit.Text(p, "lab_RefSoft"));
+            Assert.Equal("B.5", Unit.Text(p, "lab_VerSoft"));
+            Assert.Equal("00000AA00A10", Unit.Text(p, "lab_Serial"));
             Assert.Equal("1", Unit.Flags(p, "cb_RegenActive"));
             string report = p.ToText();
             Assert.Contains("Serial Number           : 00000AA00A10", report);
@@ -109,21 +104,21 @@ namespace braroRia.Tests
 
             p.SetWheelIndex(1);
             Unit.Read(p.ControlDicoConf);
-            Assert.Equal("4321", Text(p, "lab_RefSoft"));
-            Assert.Equal("C.1", Text(p, "lab_VerSoft"));
-            Assert.Equal("00000BB10C20", Text(p, "lab_Serial"));
+            Assert.Equal("4321", Unit.Text(p, "lab_RefSoft"));
+            Assert.Equal("C.1", Unit.Text(p, "lab_VerSoft"));
+            Assert.Equal("00000BB10C20", Unit.Text(p, "lab_Serial"));
             Assert.Equal("0", Unit.Flags(p, "cb_RegenActive"));
 
             p.ClearControl();
             Assert.Equal("00000AA00A100000", p.ControlDicoConf.getEntryConf(ezDicoPeriph.e_RoueMSP_1, 5, 5).getValueString());
-            Assert.Equal("-", Text(p, "lab_Serial"));
-            Assert.Equal("-", Text(p, "lab_VerSoft"));
+            Assert.Equal("-", Unit.Text(p, "lab_Serial"));
+            Assert.Equal("-", Unit.Text(p, "lab_VerSoft"));
 
             p.SetWheelIndex(2);
             Unit.Read(p.ControlDicoConf);
-            Assert.Equal("0", Text(p, "lab_RefSoft"));
-            Assert.Equal("@.0", Text(p, "lab_VerSoft"));
-            Assert.Equal("", Text(p, "lab_Serial"));
+            Assert.Equal("0", Unit.Text(p, "lab_RefSoft"));
+            Assert.Equal("@.0", Unit.Text(p, "lab_VerSoft"));
+            Assert.Equal("", Unit.Text(p, "lab_Serial"));
         }
 
         /// <summary>

@@ -71,6 +71,16 @@ namespace braroRia.Tests
             return form;
         }
 
+        public static string Text(Control parent, string name)
+        {
+            return Find<Label>(parent, name).Text;
+        }
+
+        public static System.Drawing.Color Back(Control parent, string name)
+        {
+            return Find<Panel>(parent, name).BackColor;
+        }
+
         public static string Flags(Control parent, params string[] names)
         {
             return string.Concat(names.Select(name => Find<CheckBox>(parent, name).Checked ? "1" : "0"));
