@@ -36,7 +36,7 @@ namespace braroRia.Tests
             {
                 ezBox box = new ezBox(new DicoDesc());
                 Assert.NotEqual("", box.SearchCommType(sp));
-                box.maxNumberOfRetry = 2;
+                box.maxNumberOfRetry = 3;
                 box.MajConfig(sp, dc);
             }
         }
