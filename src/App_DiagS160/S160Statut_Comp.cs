@@ -50,6 +50,7 @@ namespace App_DiagS160
         {
             InitializeComponent();
             InitialiseDico();
+            RefreshControl();
         }
 
         private void InitialiseDico()

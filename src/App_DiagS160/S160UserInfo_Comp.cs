@@ -84,11 +84,11 @@ namespace App_DiagS160
 
             // State Power button
             e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1101, (byte)2);
-            // On failure the power button panel keeps its previous colour, unlike the emergency
-            // button, which turns grey.
+            // On failure the power button panel turns grey, like the emergency button.
             if (e == null || !UInt16.TryParse(e.getValueString(), out temp)) 
             {
                 temp = 0;
+                pan_OnOff.BackColor = Color.Gray;
             }
             else
             {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string queryString;
 
@@ -17,13 +17,24 @@ namespace System.Management
         /// <summary>
         /// Runs the query: with no WMI provider, no object answers it.
         /// </summary>
-        public List<ManagementObject> Get()
+        public ManagementObjectCollection Get()
         {
-            return new List<ManagementObject>();
+            return new ManagementObjectCollection();
+        }
+
+        public void Dispose()
+        {
         }
     }
 
-    public class ManagementObject
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
+    {
+        public void Dispose()
+        {
+        }
+    }
+
+    public class ManagementObject : IDisposable
     {
         private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
@@ -32,6 +43,10 @@ namespace System.Management
             object value;
             properties.TryGetValue(propertyName, out value);
             return value;
+        }
+
+        public void Dispose()
+        {
         }
     }
 }

@@ -44,19 +44,18 @@ namespace ezUnit
         }
 
         /// <summary>
-        /// Reads one frame: a session frame (08) is cut by its length byte, a plain one by its
-        /// size byte (byte 8), since a write without ack carries a length byte 3 too high.
+        /// Reads one frame, cut by its length byte: it counts the bytes after itself.
         /// </summary>
         static void Serve()
         {
             if (ReadByte() != 0xaa)
                 return;
-            List<byte> frame = new List<byte> { 0xaa, ReadByte(), ReadByte() };
+            List<byte> frame = new List<byte> { 0xaa, ReadByte() };
+            while (frame.Count < frame[1] + 2)
+                frame.Add(ReadByte());
             byte[] answer;
             if (frame[2] == 0x08)
             {
-                while (frame.Count < frame[1] + 2)
-                    frame.Add(ReadByte());
                 byte sum = 0;
                 for (int i = 2; i < frame.Count - 1; i++)
                     sum += frame[i];
@@ -78,11 +77,6 @@ namespace ezUnit
             }
             else
             {
-                while (frame.Count < 9)
-                    frame.Add(ReadByte());
-                if (frame[2] != 0x01)
-                    while (frame.Count < 9 + frame[8])
-                        frame.Add(ReadByte());
                 answer = Handle(frame, 2);
                 if (answer == null)
                     return;

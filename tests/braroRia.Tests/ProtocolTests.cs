@@ -183,6 +183,13 @@ namespace braroRia.Tests
             Assert.True(ezRequestBuilder.DecodeAck(request, reply));
             Assert.Equal(2, reply.data[4]);
             Assert.False(link.ssp.IsOpen);
+
+            // While another holder has the slot, a request gets no reply and leaves its port alone.
+            Assert.True(link.ReservePort());
+            Assert.False(ezRequestBuilder.DecodeAck(request, link.IsolatedRequest(request)));
+            Assert.True(link.ssp.IsOpen);
+            link.ReleasePort();
+            Assert.True(ezRequestBuilder.DecodeAck(request, link.IsolatedRequest(request)));
         }
 
         [Fact]

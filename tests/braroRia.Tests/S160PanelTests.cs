@@ -163,7 +163,7 @@ namespace braroRia.Tests
             Assert.Equal(((2048 * 3.3 / 4096) / 0.546).ToString("0.0") + " V", Unit.Text(p, "lab_AnalogVolt"));
 
             Unit.ReadUnanswered(p.ControlDicoConf);
-            Assert.Equal(Color.LawnGreen, Unit.Back(p, "pan_OnOff"));
+            Assert.Equal(Color.Gray, Unit.Back(p, "pan_OnOff"));
             Assert.Equal(Color.Gray, Unit.Back(p, "pan_Emergency"));
             Assert.Equal("-- %", Unit.Text(p, "lab_AnalogPercent"));
             Assert.Equal("-.- V", Unit.Text(p, "lab_AnalogVolt"));

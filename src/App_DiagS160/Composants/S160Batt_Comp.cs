@@ -64,6 +64,7 @@ namespace App_DiagS160.Composants
         {
             InitializeComponent();
             InitialiseDico();
+            RefreshControl();
         }
         private void InitialiseDico()
         {

@@ -40,6 +40,7 @@ namespace App_DiagS160.Composants
 		{
 			InitializeComponent();
 			InitialiseDico();
+			RefreshControl();
 		}
 
 		void	InitialiseDico()

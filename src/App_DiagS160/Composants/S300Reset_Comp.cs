@@ -80,6 +80,7 @@ namespace App_DiagS160.Composants
                             com = portSelector.SelectedPortName;
                         else
                             retryAsked = portSelector.retryAsked;
+                        portSelector.Dispose();
                         break;
                 }
             }
@@ -144,6 +145,7 @@ namespace App_DiagS160.Composants
                             com = portSelector.SelectedPortName;
                         else
                             retryAsked = portSelector.retryAsked;
+                        portSelector.Dispose();
                         break;
                 }
             }

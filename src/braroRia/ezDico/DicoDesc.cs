@@ -103,46 +103,48 @@ namespace braroRia.ezDico
             //on test si jamais on arrive bien à lire le fichier
             if (File.Exists(fileName))
             {
-                StreamReader strread = new StreamReader(fileName);
-                string line = strread.ReadLine();
-                while (line != null)
+                using (StreamReader strread = new StreamReader(fileName))
                 {
-                    line = line.Replace("{", "");
-                    line = line.Replace("}", "");
-                    line = line.Replace(" ", "");
-                    line = line.Replace("\"", "");
-                    string[] words = line.Split(',');
-                    EntryDesc ed = new EntryDesc();
-                    ed._idxPeriph = (ezDicoPeriph)Enum.Parse(typeof(ezDicoPeriph), words[0]);
-                    ed._idx = ushort.Parse(words[1].Replace("u", ""));
-                    ed._ssIdx = byte.Parse(words[2].Replace("u", ""));
-                    ed._length = byte.Parse(words[4].Replace("u", ""));
-                    if (words[3] == "e_string")
+                    string line = strread.ReadLine();
+                    while (line != null)
                     {
-                        // e_string is mapped to t_s16 with _tabSize 2, not to a string type.
-                        ed._type = EntryType.t_s16;
-                        ed._tabSize = 2;
-                    }
-                    else if (words[3] == "e_byteTab")
-                    {
-                        ed._type = EntryType.t_hexChar;
-                        ed._tabSize = ed._length;
-                    }
-                    else
-                    {
-                        ed._type = (EntryType)Enum.Parse(typeof(EntryType), words[3].Replace("e_", "t_"));
-                        ed._tabSize = 1;
-                    }
+                        line = line.Replace("{", "");
+                        line = line.Replace("}", "");
+                        line = line.Replace(" ", "");
+                        line = line.Replace("\"", "");
+                        string[] words = line.Split(',');
+                        EntryDesc ed = new EntryDesc();
+                        ed._idxPeriph = (ezDicoPeriph)Enum.Parse(typeof(ezDicoPeriph), words[0]);
+                        ed._idx = ushort.Parse(words[1].Replace("u", ""));
+                        ed._ssIdx = byte.Parse(words[2].Replace("u", ""));
+                        ed._length = byte.Parse(words[4].Replace("u", ""));
+                        if (words[3] == "e_string")
+                        {
+                            // e_string is mapped to t_s16 with _tabSize 2, not to a string type.
+                            ed._type = EntryType.t_s16;
+                            ed._tabSize = 2;
+                        }
+                        else if (words[3] == "e_byteTab")
+                        {
+                            ed._type = EntryType.t_hexChar;
+                            ed._tabSize = ed._length;
+                        }
+                        else
+                        {
+                            ed._type = (EntryType)Enum.Parse(typeof(EntryType), words[3].Replace("e_", "t_"));
+                            ed._tabSize = 1;
+                        }
 
-                    ed._name = words[8];
-                    ed._unit = string.Empty;
-                    ed.Desc = string.Empty;
-                    entries.Add(ed);
+                        ed._name = words[8];
+                        ed._unit = string.Empty;
+                        ed.Desc = string.Empty;
+                        entries.Add(ed);
 
-                    line = strread.ReadLine(); 
+                        line = strread.ReadLine(); 
+                    }
+                    //on ferme le fichier
+                    strread.Close();
                 }
-                //on ferme le fichier
-                strread.Close();
             }
         }
 

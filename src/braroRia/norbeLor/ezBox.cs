@@ -411,16 +411,21 @@ namespace braroRia.norbeLor
         /// <returns></returns>
         static public int SearchUsbBoxPort(out List<string> portNameList)
         {
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from WIN32_SerialPort");
-
             portNameList = new List<string>();
 
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from WIN32_SerialPort"))
+            using (ManagementObjectCollection results = searcher.Get())
             {
-                string descri = (string)queryObj.GetPropertyValue("Description");
-                if (descri == "STMicroelectronics Virtual COM Port")
+                foreach (ManagementObject queryObj in results)
                 {
-                    portNameList.Add((string)queryObj.GetPropertyValue("DeviceID"));
+                    using (queryObj)
+                    {
+                        string descri = (string)queryObj.GetPropertyValue("Description");
+                        if (descri == "STMicroelectronics Virtual COM Port")
+                        {
+                            portNameList.Add((string)queryObj.GetPropertyValue("DeviceID"));
+                        }
+                    }
                 }
             }
             return portNameList.Count;

@@ -28,21 +28,30 @@ namespace braroRia.norbeLor
         }
 
         /// <summary>
-        /// The port is opened before the wait. If the wait times out after maxWait ms, the result
-        /// is ignored and the call goes ahead without holding the slot.
+        /// Waits up to maxWait ms for the slot, then opens the port. Returns false, holding
+        /// nothing, when the wait times out.
         /// </summary>
-        public void ReservePort(int maxWait = maxPortWait)
+        public bool ReservePort(int maxWait = maxPortWait)
         {
             if (ssp != null)
             {
-                if (!ssp.IsOpen)
-                    ssp.Open();
-                commSema.WaitOne(maxWait);
+                if (!commSema.WaitOne(maxWait))
+                    return false;
+                try
+                {
+                    if (!ssp.IsOpen)
+                        ssp.Open();
+                }
+                catch
+                {
+                    commSema.Release();
+                    throw;
+                }
             }
+            return true;
         }
         /// <summary>
-        /// Release is called even when ReservePort timed out. If that raises the count past 1,
-        /// Semaphore throws SemaphoreFullException.
+        /// Only the holder of a successful ReservePort may call this.
         /// </summary>
         public void ReleasePort()
         {
@@ -59,10 +68,17 @@ namespace braroRia.norbeLor
         /// </summary>
         public ezRequestTrame IsolatedRequest(ezRequestTrame request)
         {
-            ReservePort(maxPortWait);
-            ezRequestTrame result = Request(request);
-            ReleasePort();
-            return result;
+            // A slot still held elsewhere reads as a reply that never came.
+            if (!ReservePort(maxPortWait))
+                return new ezRequestTrame(0);
+            try
+            {
+                return Request(request);
+            }
+            finally
+            {
+                ReleasePort();
+            }
         }
 
         public ezRequestTrame Request(ezRequestTrame request)
@@ -79,16 +95,21 @@ namespace braroRia.norbeLor
         /// <returns></returns>
         static public int SearchUsbBoxPort(out List<string> portNameList)
         {
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from WIN32_SerialPort");
-
             portNameList = new List<string>();
 
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from WIN32_SerialPort"))
+            using (ManagementObjectCollection results = searcher.Get())
             {
-                string descri = (string)queryObj.GetPropertyValue("Description");
-                if (descri == "STMicroelectronics Virtual COM Port")
+                foreach (ManagementObject queryObj in results)
                 {
-                    portNameList.Add((string)queryObj.GetPropertyValue("DeviceID"));
+                    using (queryObj)
+                    {
+                        string descri = (string)queryObj.GetPropertyValue("Description");
+                        if (descri == "STMicroelectronics Virtual COM Port")
+                        {
+                            portNameList.Add((string)queryObj.GetPropertyValue("DeviceID"));
+                        }
+                    }
                 }
             }
             return portNameList.Count;

@@ -1073,7 +1073,8 @@ namespace braroRia.norbeLor
         public static ezRequestTrame BuildSetLostRequest(ezDicoPeriph idxPeriph, short idx, byte ssIdx, byte dataLength, byte[] data, Boolean useSession = false)
         {
             ezRequestTrame req;
-            byte len = 10; len += dataLength;
+            // Same length byte as BuildSetRequest: the 7 bytes after it, plus the payload.
+            byte len = 7; len += dataLength;
             // The array is one byte longer than the 17 + dataLength bytes that are sent.
             if (!useSession)
                 req = new ezRequestTrame(9 + dataLength); // 9= length of GetRequest with no session
@@ -1252,7 +1253,7 @@ namespace braroRia.norbeLor
         /// <summary>
         /// Blocks until a whole frame arrives or timeOutms runs out. Returns null when the first
         /// byte is not 0xaa, when the length byte asks for more than 32 bytes in all, or on
-        /// timeout. On those null returns the port stays open even if this method opened it.
+        /// timeout. The port is closed again only if this method opened it.
         /// </summary>
         public static ezRequestTrame WaitSessionTrame(SerialPort sp, out byte SessionId)
         {
@@ -1276,7 +1277,7 @@ namespace braroRia.norbeLor
                 if (i == 1)
                 {
                     if (req.data[0] != 0xaa)
-                        return null;
+                        break;
                 }
                 else if (i == 2)
                 {
@@ -1285,7 +1286,7 @@ namespace braroRia.norbeLor
                     // before byte 2 is read.
                     expectedLength = req.data[1] + 2;
                     if (expectedLength > 32)
-                        return null;
+                        break;
                 }
                 if (sp.BytesToRead > 0)
                 {
@@ -1296,14 +1297,14 @@ namespace braroRia.norbeLor
                 elapsed = (actual - start);
             }
             req.length = i;
+            if (state)
+                sp.Close();
             // The session number is taken from byte 3 only when the full frame arrived. The out
             // value stays 0 on every failure.
             if (req.length == expectedLength)
                 SessionId = req.data[3];
             else
                 return null;
-            if (state)
-                sp.Close();
             return req;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
@@ -17,8 +18,8 @@ namespace braroRia.Lib.Communication.ezSerialPort
         /// </summary>
         public SafeSerialPort Sp
         {
-            // Write-only: subscribes to the port's events and never unsubscribes, so assigning a
-            // second port monitors both and a port keeps this control referenced.
+            // Write-only: subscribes to the port's events until this control is disposed, so
+            // assigning a second port monitors both.
             set
             {
                 // Assigning null is ignored and leaves earlier subscriptions in place.
@@ -26,6 +27,7 @@ namespace braroRia.Lib.Communication.ezSerialPort
                 {
                     value.writeEvent += new writeEventHandler(sp_writeEventHandler);
                     value.readEvent += new readEventHandler(sp_readEventHandler);
+                    ports.Add(value);
                 }
             }
         }
@@ -46,6 +48,7 @@ namespace braroRia.Lib.Communication.ezSerialPort
         /// </summary>
         private enum printMode { none, read, write }
         printMode mode;
+        private List<SafeSerialPort> ports = new List<SafeSerialPort>();
         #endregion
 
         #region events handlers
@@ -128,6 +131,14 @@ namespace braroRia.Lib.Communication.ezSerialPort
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                foreach (SafeSerialPort port in ports)
+                {
+                    port.writeEvent -= sp_writeEventHandler;
+                    port.readEvent -= sp_readEventHandler;
+                }
             }
             base.Dispose(disposing);
         }

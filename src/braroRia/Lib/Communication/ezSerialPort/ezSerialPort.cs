@@ -14,15 +14,21 @@ namespace braroRia.Lib.Communication.ezSerialPort
         {
             // Serial ports are matched on their WMI description to find the device's virtual COM
             // port.
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from WIN32_SerialPort");
             List<string> port = new List<string>();
 
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * from WIN32_SerialPort"))
+            using (ManagementObjectCollection results = searcher.Get())
             {
-                string desc = (string)obj.GetPropertyValue("Description");
-                if (desc == "STMicroelectronics Virtual COM Port")
+                foreach (ManagementObject obj in results)
                 {
-                    port.Add((string)obj.GetPropertyValue("DeviceID"));
+                    using (obj)
+                    {
+                        string desc = (string)obj.GetPropertyValue("Description");
+                        if (desc == "STMicroelectronics Virtual COM Port")
+                        {
+                            port.Add((string)obj.GetPropertyValue("DeviceID"));
+                        }
+                    }
                 }
             }
 
