@@ -112,13 +112,10 @@ namespace App_DiagS160
 			if (e == null || !ushort.TryParse(e.getValueString(), out NbBattInt))
 				NbBattInt = 0;
 
-			e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 5, 1);
-			short ModuleStatus, T1, T2, T1Bas, T2Bas;
+			short T1, T2, T1Bas, T2Bas;
 			ushort GoodStatus;
 			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 5, 1)) == null || !ushort.TryParse(e.getValueString(), out GoodStatus))
 				GoodStatus = 0;
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 4)) == null || !short.TryParse(e.getValueString(), out ModuleStatus))
-				ModuleStatus = 0;
 			ushort BattLevel;
 			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 6, 4)) == null || !ushort.TryParse(e.getValueString(), out BattLevel))
 				lab_BattLevel.Text = "-- % Batt Level";
@@ -212,8 +209,6 @@ namespace App_DiagS160
 		/// </summary>
 		public DicoConf ToDicoConf()
 		{
-			DicoConf dc = new DicoConf();
-			
 			return _dc;
 		}
 

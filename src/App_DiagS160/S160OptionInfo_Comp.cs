@@ -101,8 +101,6 @@ namespace App_DiagS160
 
         public DicoConf ToDicoConf()
         {
-            DicoConf dc = new DicoConf();
-
             return _dc;
         }
 

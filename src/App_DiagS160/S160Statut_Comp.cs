@@ -193,8 +193,6 @@ namespace App_DiagS160
 
         public DicoConf ToDicoConf()
         {
-            // The new dictionary is discarded; callers always get _dc.
-            var dc = new DicoConf();
             return _dc;
         }
 

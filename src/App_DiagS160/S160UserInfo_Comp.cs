@@ -74,14 +74,6 @@ namespace App_DiagS160
             Int16 j;
 
             if (dc == null) dc = _dc;
-            // This read only fills temp, which the power button read below overwrites; no control
-            // shows the emergency state entry.
-            e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 5, 1);
-            if (e == null || !UInt16.TryParse(e.getValueString(), out temp))
-            {
-                temp = 0;
-            }
-
             // State Power button
             e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1101, (byte)2);
             // On failure the power button panel turns grey, like the emergency button.
@@ -130,8 +122,6 @@ namespace App_DiagS160
 
         public DicoConf ToDicoConf()
         {
-            DicoConf dc = new DicoConf();
-
             return _dc;
         }
 

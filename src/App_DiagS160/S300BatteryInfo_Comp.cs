@@ -149,10 +149,6 @@ namespace App_DiagS160 {
         public void RefreshControl(DicoConf dc = null) {
             if (dc == null) dc = _dc;
             
-            EntryConf eBattLevel = dc.getEntryConf(myMspRoue, 1, 10);
-            short battLevel;
-            if (eBattLevel == null || !Int16.TryParse(eBattLevel.getValueString(), out battLevel)) battLevel = 0;
-
             EntryConf eBattSoC = dc.getEntryConf(myMspRoue, 6, 6);
             ushort battSoC;
             if (eBattSoC == null || !UInt16.TryParse(eBattSoC.getValueString(), out battSoC)) lab_BattLevel.Text = "-- % Batt Level";
@@ -183,7 +179,6 @@ namespace App_DiagS160 {
         }
 
         public DicoConf ToDicoConf() {
-            DicoConf dc = new DicoConf();
             return _dc;
         }
 

@@ -213,7 +213,6 @@ namespace App_DiagS160.Composants
         /// </summary>
         public DicoConf ToDicoConf()
         {
-            DicoConf dc = new DicoConf();
             return _dc;
         }
 

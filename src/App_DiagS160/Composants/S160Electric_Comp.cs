@@ -71,30 +71,18 @@ namespace App_DiagS160.Composants
 
 			EntryConf e;
 
-			short VBat, VBPlus, V18, FPlus, BattInt1, BattInt2, SEThr, EndOfTurn, FuSys18, confTP, V18FC, V5FC;
+			short V18, FPlus, BattInt1, EndOfTurn, V5FC;
 
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 1)) == null || !short.TryParse(e.getValueString(), out VBat))
-				VBat = 0;
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 2)) == null || !short.TryParse(e.getValueString(), out VBPlus))
-				VBPlus = 0;
 			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 3)) == null || !short.TryParse(e.getValueString(), out V18))
 				V18 = 0;
 			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 4)) == null || !short.TryParse(e.getValueString(), out FPlus))
 				FPlus = 0;
 			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 5)) == null || !short.TryParse(e.getValueString(), out BattInt1))
 				BattInt1 = 0;
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 6)) == null || !short.TryParse(e.getValueString(), out BattInt2))
-				BattInt2 = 0;
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 7)) == null || !short.TryParse(e.getValueString(), out SEThr))
-				SEThr = 0;
 			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 8)) == null || !short.TryParse(e.getValueString(), out EndOfTurn))
 				EndOfTurn = 0;
 			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 14)) == null || !short.TryParse(e.getValueString(), out V5FC))
 				V5FC = 0;
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 16)) == null || !short.TryParse(e.getValueString(), out V18FC))
-				V18FC = 0;
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 17)) == null || !short.TryParse(e.getValueString(), out FuSys18))
-				FuSys18 = 0;
 
 			// The label names do not match the entries they show: lab_VBatt shows entry 4,
 			// lab_VBPlus entry 3, lab_VFPlus entry 5, and lab_V18 entry 8. Change these pairings
@@ -113,8 +101,6 @@ namespace App_DiagS160.Composants
 		/// </summary>
 		public DicoConf ToDicoConf()
 		{
-			DicoConf dc = new DicoConf();
-			
 			return _dc;
 		}
 

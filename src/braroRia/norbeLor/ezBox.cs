@@ -41,7 +41,6 @@ namespace braroRia.norbeLor
         public DicoConf getConfig(SerialPort sp, DicoDesc dicoToRead = null)
         {
             DicoConf dicoconf = new DicoConf();
-            byte[] value = new byte[32];
             List<EntryDesc> entries;
             if (dicoToRead == null)
                 entries = _dicoDesc.entries;
@@ -91,7 +90,6 @@ namespace braroRia.norbeLor
         /// </summary>
         public EntryConf getEntryConfig(EntryDesc ed , SerialPort sp)
         {
-            byte[] value = new byte[32];
             if (ed == null || sp == null)
                 return null;
             ezRequestTrame reqt = ezRequestBuilder.BuildGetRequest(ed._idxPeriph, (short)ed._idx, ed._ssIdx, ed._length ,useSession);
@@ -137,7 +135,6 @@ namespace braroRia.norbeLor
         public void MajEntryConfig(EntryConf ec , SerialPort sp)
         {
           
-            byte[] value = new byte[32];
             if (ec == null || sp == null)
                 return;
             ezRequestTrame reqt = ezRequestBuilder.BuildGetRequest(ec.eDesc._idxPeriph, (short)ec.eDesc._idx, ec.eDesc._ssIdx, ec.eDesc._length, useSession);
@@ -206,7 +203,6 @@ namespace braroRia.norbeLor
         public bool setEntryConfig(EntryConf ec, SerialPort sp ,bool ackNeeded)
         {
 
-            byte[] value = new byte[32];
             ezRequestTrame reqt;
             if(ackNeeded)
                 reqt = ezRequestBuilder.BuildSetRequest(ec.eDesc._idxPeriph, (short)ec.eDesc._idx, ec.eDesc._ssIdx, ec.eDesc._length, ec.getValueByteTab(), useSession);
@@ -263,23 +259,23 @@ namespace braroRia.norbeLor
         public void saveUserFlash(SerialPort sp)
         {
             ezRequestTrame reqt = ezRequestBuilder.BuildSaveUserFlash(ezDicoPeriph.e_CmdMSP,useSession);
-            ezRequestTrame reqt_rsp = ezRequestBuilder.manageSetRequest(sp, reqt); 
+            ezRequestBuilder.manageSetRequest(sp, reqt);
             System.Threading.Thread.Sleep(500);
         }
         public void saveUserFlash_E_Box(SerialPort sp)
         {
-            ezRequestTrame reqt,reqt_rsp;
+            ezRequestTrame reqt;
 
             //Utilisé pour chuter tous les périphériques!!!!
             byte[] bet = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
             // This request on index 0xFE, sub-index 1, with 8 zero bytes is sent before the flash
             // save; per the existing comment it stops every peripheral.
             reqt = ezRequestBuilder.BuildSetRequest(ezDicoPeriph.e_CmdMSP, 0xFE, 0x01, 8, bet, useSession);
-            reqt_rsp = ezRequestBuilder.manageSetRequest(sp, reqt); 
+            ezRequestBuilder.manageSetRequest(sp, reqt);
             System.Threading.Thread.Sleep(300);
 
             reqt = ezRequestBuilder.BuildSaveUserFlash(ezDicoPeriph.e_CmdMSP, useSession);
-            reqt_rsp = ezRequestBuilder.manageSetRequest(sp, reqt); 
+            ezRequestBuilder.manageSetRequest(sp, reqt);
             System.Threading.Thread.Sleep(500);
         }
         /// <summary>
@@ -288,24 +284,24 @@ namespace braroRia.norbeLor
         /// </summary>
         public void saveUserFlash_E_periph(SerialPort sp,ezDicoPeriph p)
         {
-            ezRequestTrame reqt, reqt_rsp;
+            ezRequestTrame reqt;
 
             //Utilisé pour chuter tous les périphériques!!!!
             byte[] bet = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
             reqt = ezRequestBuilder.BuildSetRequest(p, 0xFE, 0x01, 8, bet, useSession);
-            reqt_rsp = ezRequestBuilder.manageSetRequest(sp, reqt);
+            ezRequestBuilder.manageSetRequest(sp, reqt);
             System.Threading.Thread.Sleep(300);
 
             byte[] bet2 = { 0x01 };
             reqt = ezRequestBuilder.BuildSetRequest(p, 0xFF, 0x01, 1,bet2, useSession);
-            reqt_rsp = ezRequestBuilder.manageSetRequest(sp, reqt);
+            ezRequestBuilder.manageSetRequest(sp, reqt);
             System.Threading.Thread.Sleep(500);
         }
 
         public void saveDefaultFlash(SerialPort sp)
         {
             ezRequestTrame reqt = ezRequestBuilder.BuildSaveDefaultFlash(ezDicoPeriph.e_CmdMSP,useSession);
-            ezRequestTrame reqt_rsp = ezRequestBuilder.manageSetRequest(sp, reqt);
+            ezRequestBuilder.manageSetRequest(sp, reqt);
             System.Threading.Thread.Sleep(500);
         }
 
@@ -316,7 +312,7 @@ namespace braroRia.norbeLor
         public void reboot(SerialPort sp)
         {
             ezRequestTrame reqt = ezRequestBuilder.BuildRebootCmd(ezDicoPeriph.e_CmdMSP,useSession);
-            ezRequestTrame reqt_rsp = ezRequestBuilder.manageSetRequest(sp, reqt);
+            ezRequestBuilder.manageSetRequest(sp, reqt);
             System.Threading.Thread.Sleep(500);
         }
 

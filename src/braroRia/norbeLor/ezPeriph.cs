@@ -21,7 +21,6 @@ namespace braroRia.norbeLor
         public EntryConf getEntryConfig(EntryDesc ed)
         {
             bool useSession = true;
-            byte[] value = new byte[32];
             if(ed==null)
                 return null;
             ezRequestTrame reqt = ezRequestBuilder.BuildGetRequest(ed._idxPeriph, (short)ed._idx, ed._ssIdx, ed._length , useSession);

@@ -1140,7 +1140,6 @@ namespace braroRia.norbeLor
         /// </summary>
         public static ezRequestTrame manageSetRequest(SerialPort sp, ezRequestTrame ezReq)
         {
-            Boolean isOpen = true;
             // The array has one spare byte, so it is never empty when the flush below reads into
             // index 0, even when no reply is expected.
             ezRequestTrame myResp = new ezRequestTrame(ezReq.expectedResponseLength+1);
