@@ -28,7 +28,7 @@ namespace App_DiagS160
             EntryConf e;
 
             // 24V activation
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, (ushort)5, 24, 1, EntryType.t_bool, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 24, 1, EntryType.t_bool, 1));
             // "False" matches what Boolean.TryParse accepts, so the output starts as a valid
             // disabled state.
             e.setValueString("False");
@@ -36,7 +36,7 @@ namespace App_DiagS160
             _dc.addEntryConf(e);
 
             // VBus info
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, (ushort)1, 1, 2, EntryType.t_s16, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 1, 2, EntryType.t_s16, 1));
             e.setValueString("0");
             e.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(e);
@@ -72,7 +72,7 @@ namespace App_DiagS160
             {
                 // The bus voltage entry is in hundredths of a volt, e.g. 2450 shows "24.5 V".
                 // Dividing by 100.0 keeps the decimals where integer division would drop them.
-                lab_VDecharge.Text = ((Double)(printval / 100.0)).ToString("0.0") + " V";
+                lab_VDecharge.Text = (printval / 100.0).ToString("0.0") + " V";
 
                 if (activation)
                 {

@@ -30,7 +30,7 @@ namespace App_DiagS160
             EntryConf e;
 
             // Emergency State
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, (ushort)5, 1, 2, EntryType.t_u16, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 5, 1, 2, EntryType.t_u16, 1));
             // Starts at "0" so the first refresh parses a number instead of falling back to the
             // grey or "--" display.
             e.setValueString("0");
@@ -38,25 +38,25 @@ namespace App_DiagS160
             _dc.addEntryConf(e);
 
             // ADC0 Floating
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, (ushort)1, (byte)20, 2, EntryType.t_s16, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 20, 2, EntryType.t_s16, 1));
             e.setValueString("0");
             e.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(e);
 
             // ADC0
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, (ushort)1, (byte)12, 2, EntryType.t_s16, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1, 12, 2, EntryType.t_s16, 1));
             e.setValueString("0");
             e.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(e);
 
             // State Power button
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, (ushort)1101, (byte)2, 1, EntryType.t_u8, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1101, 2, 1, EntryType.t_u8, 1));
             e.setValueString("0");
             e.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(e);
 
             // State Emergency button
-            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, (ushort)1101, (byte)3, 1, EntryType.t_u8, 1));
+            e = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueSTM, 1101, 3, 1, EntryType.t_u8, 1));
             e.setValueString("0");
             e.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(e);
@@ -75,7 +75,7 @@ namespace App_DiagS160
 
             if (dc == null) dc = _dc;
             // State Power button
-            e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1101, (byte)2);
+            e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1101, 2);
             // On failure the power button panel turns grey, like the emergency button.
             if (e == null || !UInt16.TryParse(e.getValueString(), out temp)) 
             {
@@ -91,7 +91,7 @@ namespace App_DiagS160
             }
 
             // State Emergency button
-            e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1101, (byte)3);
+            e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1101, 3);
             if (e == null || !UInt16.TryParse(e.getValueString(), out temp))
             {
                 temp =  0;

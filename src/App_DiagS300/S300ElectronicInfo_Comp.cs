@@ -208,11 +208,11 @@ namespace App_DiagS300
 			if (!WheelAbsent)
 			{
 				// Electronic protections
-				if ((flagWheel & (UInt16)0x80) != 0) pan_WheelOK.BackColor = Color.Red; else pan_WheelOK.BackColor = Color.LawnGreen;
+				if ((flagWheel & 0x80) != 0) pan_WheelOK.BackColor = Color.Red; else pan_WheelOK.BackColor = Color.LawnGreen;
 
 				// The battery temperature light takes bits from two sources: battery flags 0x01
 				// and 0x02, and motor flag 0x02. Any one of them turns it red.
-				if (((BatteryFlags & (UInt16)0x01) != 0) || ((BatteryFlags & (UInt16)0x02) != 0) || ((MotorFlags & (UInt16)0x02) != 0))
+				if (((BatteryFlags & 0x01) != 0) || ((BatteryFlags & 0x02) != 0) || ((MotorFlags & 0x02) != 0))
 				{
 					pan_TempBattery.BackColor = Color.Red;
 				}
@@ -220,7 +220,7 @@ namespace App_DiagS300
 
 				// Either battery flag 0x10 or 0x80 turns the voltage light red and changes its
 				// text. ClearControl and the absent branch reset that text.
-				if (((BatteryFlags & (UInt16)0x10) != 0) || ((BatteryFlags & (UInt16)0x80) != 0))
+				if (((BatteryFlags & 0x10) != 0) || ((BatteryFlags & 0x80) != 0))
 				{
 					pan_LowBatt.BackColor = Color.Red;
 					lab_LowBatt.Text = "Battery voltage low";
@@ -231,10 +231,10 @@ namespace App_DiagS300
 					lab_LowBatt.Text = "Battery voltage OK";
 				}
 
-				if ((MotorFlags & (UInt16)0x04) != 0) pan_TempElec.BackColor = Color.Red; else pan_TempElec.BackColor = Color.LawnGreen;
-				if ((MotorFlags & (UInt16)0x08) != 0) pan_TempMotor.BackColor = Color.Red; else pan_TempMotor.BackColor = Color.LawnGreen;
-				if ((MotorFlags & (UInt16)0x10) != 0) pan_IRepeat.BackColor = Color.Red; else pan_IRepeat.BackColor = Color.LawnGreen;
-				if ((MotorFlags & (UInt16)0x20) != 0) pan_ElecProtect.BackColor = Color.Red; else pan_ElecProtect.BackColor = Color.LawnGreen;
+				if ((MotorFlags & 0x04) != 0) pan_TempElec.BackColor = Color.Red; else pan_TempElec.BackColor = Color.LawnGreen;
+				if ((MotorFlags & 0x08) != 0) pan_TempMotor.BackColor = Color.Red; else pan_TempMotor.BackColor = Color.LawnGreen;
+				if ((MotorFlags & 0x10) != 0) pan_IRepeat.BackColor = Color.Red; else pan_IRepeat.BackColor = Color.LawnGreen;
+				if ((MotorFlags & 0x20) != 0) pan_ElecProtect.BackColor = Color.Red; else pan_ElecProtect.BackColor = Color.LawnGreen;
 			}
 			else
 			{

@@ -139,7 +139,7 @@ namespace App_ezConfigS160.Composants
 
             // The major number is shown as a letter: 0x40 plus 1 gives 'A', so vers 1 and build 7
             // give "A.7". vers 0 gives '@'.
-            lab_VerSoft.Text = ((char)(vers + (ushort)0x40)) + "." + build;
+            lab_VerSoft.Text = ((char)(vers + 0x40)) + "." + build;
             lab_Serial.Text = serial;
             lab_nbBattInt.Text = nbBatt.ToString();
             // Any non-zero encoder value counts as the option being fitted.

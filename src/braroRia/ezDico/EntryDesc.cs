@@ -23,7 +23,7 @@ namespace braroRia.ezDico
             }
             set
             {
-                idx = (ushort)value;
+                idx = value;
             }
         }
         public byte _ssIdx;
