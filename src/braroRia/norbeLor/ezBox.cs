@@ -292,7 +292,7 @@ namespace braroRia.norbeLor
             ezRequestBuilder.manageSetRequest(sp, reqt);
             System.Threading.Thread.Sleep(300);
 
-            byte[] bet2 = { 0x01 };
+            byte[] bet2 = { (byte)ezFlashCmd.e_SaveUserParam };
             reqt = ezRequestBuilder.BuildSetRequest(p, 0xFF, 0x01, 1,bet2, useSession);
             ezRequestBuilder.manageSetRequest(sp, reqt);
             System.Threading.Thread.Sleep(500);

@@ -805,12 +805,12 @@ namespace braroRia.norbeLor
         }
 
         /// <summary>
-        /// The flash commands share index 255 and sub-index 1. The single data byte selects the
-        /// action: 1 and 2 save, 3 and 4 restore, 5 and 6 erase, 7 reboots.
+        /// The flash commands share index 255 and sub-index 1. The single data byte is the
+        /// ezFlashCmd that selects the action.
         /// </summary>
         public static ezRequestTrame BuildSaveUserFlash(ezDicoPeriph periph, Boolean useSession = false)
         {
-            byte[] data = new byte[1] { (byte)0x01 };
+            byte[] data = new byte[1] { (byte)ezFlashCmd.e_SaveUserParam };
             return BuildSetRequest(periph,
                 255,
                 1,
@@ -821,7 +821,7 @@ namespace braroRia.norbeLor
         }
         public static ezRequestTrame BuildSaveDefaultFlash(ezDicoPeriph periph, Boolean useSession = false)
         {
-            byte[] data = new byte[1] { (byte)0x02 };
+            byte[] data = new byte[1] { (byte)ezFlashCmd.e_SaveDefaultParam };
             return BuildSetRequest(periph,
                 255,
                 1,
@@ -832,7 +832,7 @@ namespace braroRia.norbeLor
         }
         public static ezRequestTrame BuilRestoreUserFlash(ezDicoPeriph periph, Boolean useSession = false)
         {
-            byte[] data = new byte[1] { (byte)0x03 };
+            byte[] data = new byte[1] { (byte)ezFlashCmd.e_RestoreUserParam };
             return BuildSetRequest(periph,
                 255,
                 1,
@@ -843,7 +843,7 @@ namespace braroRia.norbeLor
         }
         public static ezRequestTrame BuildRestoreDefaultFlash(ezDicoPeriph periph, Boolean useSession = false)
         {
-            byte[] data = new byte[1] { (byte)0x04 };
+            byte[] data = new byte[1] { (byte)ezFlashCmd.e_RestoreDefaultParam };
             return BuildSetRequest(periph,
                 255,
                 1,
@@ -854,7 +854,7 @@ namespace braroRia.norbeLor
         }
         public static ezRequestTrame BuildEraseUserFlash(ezDicoPeriph periph, Boolean useSession = false)
         {
-            byte[] data = new byte[1] { (byte)0x5 };
+            byte[] data = new byte[1] { (byte)ezFlashCmd.e_EraseUserParam };
             return BuildSetRequest(periph,
                 255,
                 1,
@@ -865,7 +865,7 @@ namespace braroRia.norbeLor
         }
         public static ezRequestTrame BuildEraseDefaultFlash(ezDicoPeriph periph, Boolean useSession = false)
         {
-            byte[] data = new byte[1] { (byte)0x06 };
+            byte[] data = new byte[1] { (byte)ezFlashCmd.e_EraseDefaultParam };
             return BuildSetRequest(periph,
                 255,
                 1,
@@ -876,7 +876,7 @@ namespace braroRia.norbeLor
         }
         public static ezRequestTrame BuildRebootCmd(ezDicoPeriph periph, Boolean useSession = false)
         {
-            byte[] data = new byte[1] { (byte)0x07 };
+            byte[] data = new byte[1] { (byte)ezFlashCmd.e_RebootMsp };
             return BuildSetRequest(periph,
                 255,
                 1,
@@ -944,7 +944,7 @@ namespace braroRia.norbeLor
                 req = new ezRequestTrame(9); // 9= length of GetRequest with no session
             else
                 req = new ezRequestTrame(17);
-            req.data[0] = 0xaa; req.data[1] = 0x07; req.data[2] = 0x01;
+            req.data[0] = 0xaa; req.data[1] = 0x07; req.data[2] = (byte)requestType.getReqType;
             req.data[3] = 0x05;
             req.data[4] = (byte)(idxPeriph);
             // Only the low 16 bits of idx are sent. A negative short keeps its two's-complement
@@ -977,7 +977,7 @@ namespace braroRia.norbeLor
                 req.data[6] = 0x00;
                 req.data[7] = 0x00;
                 req.data[8] = 0x00;
-                req.data[9] = 0x01;
+                req.data[9] = (byte)requestType.getReqType;
                 req.data[10] = 0x05;
                 req.data[11] = (byte)(idxPeriph);
                 req.data[12] = (byte)((idx & 0xff00) >> 8);
@@ -1011,7 +1011,7 @@ namespace braroRia.norbeLor
                 req = new ezRequestTrame(9 + dataLength); // 9= length of GetRequest with no session
             else
                 req = new ezRequestTrame(18 + dataLength);
-            req.data[0] = 0xaa; req.data[1] = len; req.data[2] = 0x02;
+            req.data[0] = 0xaa; req.data[1] = len; req.data[2] = (byte)requestType.setReqType;
             req.data[3] = 0x05;
             req.data[4] = (byte)(idxPeriph);
             req.data[5] = (byte)((idx & 0xff00) >> 8);
@@ -1044,7 +1044,7 @@ namespace braroRia.norbeLor
                 req.data[6] = 0x00;
                 req.data[7] = 0x00;
                 req.data[8] = 0x00;
-                req.data[9] = 0x02;
+                req.data[9] = (byte)requestType.setReqType;
                 req.data[10] = 0x05;
                 req.data[11] = (byte)(idxPeriph);
                 req.data[12] = (byte)((idx & 0xff00) >> 8);
@@ -1082,7 +1082,7 @@ namespace braroRia.norbeLor
                 req = new ezRequestTrame(18 + dataLength);
             // Command byte 0x03 marks this frame type. DecodeAck has no case for 0x03, so it
             // returns false for these frames.
-            req.data[0] = 0xaa; req.data[1] = len; req.data[2] = 0x03;
+            req.data[0] = 0xaa; req.data[1] = len; req.data[2] = (byte)requestType.setLostReqType;
             req.data[3] = 0x05;
             req.data[4] = (byte)(idxPeriph);
             req.data[5] = (byte)((idx & 0xff00) >> 8);
@@ -1109,7 +1109,7 @@ namespace braroRia.norbeLor
                 req.data[6] = 0x00;
                 req.data[7] = 0x00;
                 req.data[8] = 0x00;
-                req.data[9] = 0x03;
+                req.data[9] = (byte)requestType.setLostReqType;
                 req.data[10] = 0x05;
                 req.data[11] = (byte)(idxPeriph);
                 req.data[12] = (byte)((idx & 0xff00) >> 8);
@@ -1318,7 +1318,7 @@ namespace braroRia.norbeLor
             {
                 switch (req.data[2])
                 {
-                    case 0x01:// Nominal RD :
+                    case (byte)requestType.getReqType:// Nominal RD :
                         if ((resp.length) != req.expectedResponseLength)
                             decodeOk = false;
                         if ((decodeOk) && (resp.data[0] != 0xaa))
@@ -1327,19 +1327,19 @@ namespace braroRia.norbeLor
                         // 2, and byte 3 echoes the size.
                         if ((decodeOk) && (resp.data[1] != (req.data[8] + 0x02)))
                             decodeOk = false;
-                        if ((decodeOk) && (resp.data[2] != 0x41))
+                        if ((decodeOk) && (resp.data[2] != (byte)requestType.getRespType))
                             decodeOk = false;
                         if ((decodeOk) && (resp.data[3] != req.data[8]))
                             decodeOk = false;
                         break;
-                    case 0x02://Nominal WR:
+                    case (byte)requestType.setReqType://Nominal WR:
                         if ((resp.length) != req.expectedResponseLength)
                             decodeOk = false;
                         if ((decodeOk) && (resp.data[0] != 0xaa))
                             decodeOk = false;
                         if ((decodeOk) && (resp.data[1] != 0x02))
                             decodeOk = false;
-                        if ((decodeOk) && (resp.data[2] != 0x42))
+                        if ((decodeOk) && (resp.data[2] != (byte)requestType.setRespType))
                             decodeOk = false;
                         if ((decodeOk) && (resp.data[3] != 0x00))
                             decodeOk = false;
@@ -1361,7 +1361,7 @@ namespace braroRia.norbeLor
                 }
                 switch (req.data[9])
                 {
-                    case 0x01:// Nominal RD :
+                    case (byte)requestType.getReqType:// Nominal RD :
                         if ((resp.length) != req.expectedResponseLength) // Check Resp Length with expected one :
                             decodeOk = false;
                         if ((decodeOk) && (resp.data[0] != 0xaa)) // Check header :
@@ -1382,12 +1382,12 @@ namespace braroRia.norbeLor
                         // and the earlier failures short-circuit the rest.
                         if ((decodeOk) && (resp.data[resp.length - 1] != ctrlByte))
                             decodeOk = false;
-                        if ((decodeOk) && (resp.data[6] != 0x41))
+                        if ((decodeOk) && (resp.data[6] != (byte)requestType.getRespType))
                             decodeOk = false;
                         if ((decodeOk) && (resp.data[7] != req.data[15]))
                             decodeOk = false;
                         break;
-                    case 0x02://Nominal WR:
+                    case (byte)requestType.setReqType://Nominal WR:
                         if (decodeOk && (resp.length) != req.expectedResponseLength)
                             decodeOk = false;
                         if (decodeOk && (resp.data[0] != 0xaa))
@@ -1402,7 +1402,7 @@ namespace braroRia.norbeLor
                             decodeOk = false;
                         if (decodeOk && (resp.data[resp.length - 1] != ctrlByte))
                             decodeOk = false;
-                        if (decodeOk && (resp.data[6] != 0x42))
+                        if (decodeOk && (resp.data[6] != (byte)requestType.setRespType))
                             decodeOk = false;
                         if (decodeOk && (resp.data[7] != 0x00))
                             decodeOk = false;
