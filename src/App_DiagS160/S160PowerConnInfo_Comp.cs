@@ -85,21 +85,21 @@ namespace App_DiagS160
                 else pan_StrapARU.BackColor = Color.LawnGreen;
             }
 
-            short vol_negatif_batterie;
+            short vol_BPlus;
             ec = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 3);
-            if ((ec == null) || (short.TryParse(ec.getValueString(), out vol_negatif_batterie) == false))
+            if ((ec == null) || (short.TryParse(ec.getValueString(), out vol_BPlus) == false))
             {
                 lab_BPlusVolt.Text = "--.- V";
             }
-            else lab_BPlusVolt.Text = (((double)vol_negatif_batterie) / 100).ToString("00.0")+"V";
+            else lab_BPlusVolt.Text = (((double)vol_BPlus) / 100).ToString("00.0")+"V";
 
             ec = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 5);
-            short vol_positif_batterie;
-            if ((ec == null) || (short.TryParse(ec.getValueString(), out vol_positif_batterie) == false))
+            short vol_FPlus;
+            if ((ec == null) || (short.TryParse(ec.getValueString(), out vol_FPlus) == false))
             {
                 lab_FPlusVolt.Text = "--.- V";
             } 
-            else lab_FPlusVolt.Text = (((double)(vol_positif_batterie)) / 100).ToString("00.0")+"V";
+            else lab_FPlusVolt.Text = (((double)(vol_FPlus)) / 100).ToString("00.0")+"V";
 
        }
 

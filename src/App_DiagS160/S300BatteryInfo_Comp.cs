@@ -44,26 +44,25 @@ namespace App_DiagS160 {
             entryBattChargeState.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entryBattChargeState);
 
-            EntryConf entryBattLevel = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 10, 2, EntryType.t_u16, 1));
-            entryBattLevel.setValueString(0.ToString());
-            entryBattLevel.OnValueChange += new EventHandler(ec_OnValueChange);
-            _dc.addEntryConf(entryBattLevel);
+            EntryConf entryBattVoltage = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 10, 2, EntryType.t_u16, 1));
+            entryBattVoltage.setValueString(0.ToString());
+            entryBattVoltage.OnValueChange += new EventHandler(ec_OnValueChange);
+            _dc.addEntryConf(entryBattVoltage);
 
-            EntryConf entryInstantBatteryVoltage = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 4, 2, EntryType.t_s16, 1));
-            entryInstantBatteryVoltage.setValueString(0.ToString());
-            entryInstantBatteryVoltage.OnValueChange += new EventHandler(ec_OnValueChange);
-            _dc.addEntryConf(entryInstantBatteryVoltage);
-
-            EntryConf entryInstantBatteryCurrent = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 5, 2, EntryType.t_s16, 1));
+            EntryConf entryInstantBatteryCurrent = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 4, 2, EntryType.t_s16, 1));
             entryInstantBatteryCurrent.setValueString(0.ToString());
             entryInstantBatteryCurrent.OnValueChange += new EventHandler(ec_OnValueChange);
             _dc.addEntryConf(entryInstantBatteryCurrent);
 
-            // One-byte signed entry at 6/6. RefreshControl shows it as the charge percentage.
-            EntryConf entryBatteryTemp = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 6, 6, 1, EntryType.t_s8, 1));
-            entryBatteryTemp.setValueString(0.ToString());
-            entryBatteryTemp.OnValueChange += new EventHandler(ec_OnValueChange);
-            _dc.addEntryConf(entryBatteryTemp);
+            EntryConf entryBattTemp = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 1, 5, 2, EntryType.t_s16, 1));
+            entryBattTemp.setValueString(0.ToString());
+            entryBattTemp.OnValueChange += new EventHandler(ec_OnValueChange);
+            _dc.addEntryConf(entryBattTemp);
+
+            EntryConf entryBattSoC = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 6, 6, 1, EntryType.t_s8, 1));
+            entryBattSoC.setValueString(0.ToString());
+            entryBattSoC.OnValueChange += new EventHandler(ec_OnValueChange);
+            _dc.addEntryConf(entryBattSoC);
 
             EntryConf entryNPBStatus = new EntryConf(new EntryDesc(ezDicoPeriph.e_RoueMSP, 8, 5, 1, EntryType.t_s8, 1));
             entryNPBStatus.setValueString(0.ToString());
@@ -154,7 +153,6 @@ namespace App_DiagS160 {
             if (eBattSoC == null || !UInt16.TryParse(eBattSoC.getValueString(), out battSoC)) lab_BattLevel.Text = "-- % Batt Level";
             else lab_BattLevel.Text = battSoC.ToString() + " % Batt Level";
 
-            // The temperature shown here comes from entry 1/5, not from the one-byte entry at 6/6.
             EntryConf eBattTemp = dc.getEntryConf(myMspRoue, 1, 5);
             short battTemp;
             if (eBattTemp == null || !Int16.TryParse(eBattTemp.getValueString(), out battTemp)) battTemp = 0;

@@ -159,10 +159,10 @@ namespace braroRia.Tests
             using (Unit.Show(reset))
             {
                 Click(reset, "bp_resetMSP");
-                Click(reset, "button1");
+                Click(reset, "bp_ForcedCharge");
                 reset.SetWheelIndex(1);
                 Click(reset, "bp_resetMSP");
-                Click(reset, "button1");
+                Click(reset, "bp_ForcedCharge");
             }
             ezBox box = new ezBox(new DicoDesc());
             using (SafeSerialPort sp = Unit.Open())

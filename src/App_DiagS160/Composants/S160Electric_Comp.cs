@@ -71,27 +71,24 @@ namespace App_DiagS160.Composants
 
 			EntryConf e;
 
-			short V18, FPlus, BattInt1, EndOfTurn, V5FC;
+			short VBPlus, VBatt, VFPlus, V18, V5FC;
 
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 3)) == null || !short.TryParse(e.getValueString(), out V18))
+			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 3)) == null || !short.TryParse(e.getValueString(), out VBPlus))
+				VBPlus = 0;
+			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 4)) == null || !short.TryParse(e.getValueString(), out VBatt))
+				VBatt = 0;
+			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 5)) == null || !short.TryParse(e.getValueString(), out VFPlus))
+				VFPlus = 0;
+			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 8)) == null || !short.TryParse(e.getValueString(), out V18))
 				V18 = 0;
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 4)) == null || !short.TryParse(e.getValueString(), out FPlus))
-				FPlus = 0;
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 5)) == null || !short.TryParse(e.getValueString(), out BattInt1))
-				BattInt1 = 0;
-			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 8)) == null || !short.TryParse(e.getValueString(), out EndOfTurn))
-				EndOfTurn = 0;
 			if ((e = dc.getEntryConf(ezDicoPeriph.e_RoueSTM, 1, 14)) == null || !short.TryParse(e.getValueString(), out V5FC))
 				V5FC = 0;
 
-			// The label names do not match the entries they show: lab_VBatt shows entry 4,
-			// lab_VBPlus entry 3, lab_VFPlus entry 5, and lab_V18 entry 8. Change these pairings
-			// only against the device's table.
-			lab_VBatt.Text = (FPlus / 100.0).ToString() + " v";
-			lab_VBPlus.Text = (V18 / 100.0).ToString() + " v";
-			lab_VFPlus.Text = (BattInt1 / 100.0).ToString() + " v";
+			lab_VBatt.Text = (VBatt / 100.0).ToString() + " v";
+			lab_VBPlus.Text = (VBPlus / 100.0).ToString() + " v";
+			lab_VFPlus.Text = (VFPlus / 100.0).ToString() + " v";
 			lab_V5FC.Text = (V5FC / 100.0).ToString() + " v";
-			lab_V18.Text = (EndOfTurn / 100.0).ToString() + " v";
+			lab_V18.Text = (V18 / 100.0).ToString() + " v";
 
 		}
 

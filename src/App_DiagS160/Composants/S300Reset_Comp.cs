@@ -20,7 +20,7 @@ namespace App_DiagS160.Composants
         SafeSerialPort sp;
         private System.Windows.Forms.Button bp_resetMSP;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button bp_ForcedCharge;
         private System.ComponentModel.IContainer components = null;
 
         public S300Reset_Comp()
@@ -123,7 +123,7 @@ namespace App_DiagS160.Composants
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void bp_ForcedCharge_Click(object sender, EventArgs e)
         {
             bool retryAsked = true;
             string com = "";
@@ -201,7 +201,7 @@ namespace App_DiagS160.Composants
         {
             this.bp_resetMSP = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.bp_ForcedCharge = new System.Windows.Forms.Button();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -217,7 +217,7 @@ namespace App_DiagS160.Composants
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.button1);
+            this.groupBox1.Controls.Add(this.bp_ForcedCharge);
             this.groupBox1.Controls.Add(this.bp_resetMSP);
             this.groupBox1.Location = new System.Drawing.Point(3, 3);
             this.groupBox1.Name = "groupBox1";
@@ -226,15 +226,15 @@ namespace App_DiagS160.Composants
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Commands";
             // 
-            // button1
+            // bp_ForcedCharge
             // 
-            this.button1.Location = new System.Drawing.Point(6, 45);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(110, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Forced charge";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.bp_ForcedCharge.Location = new System.Drawing.Point(6, 45);
+            this.bp_ForcedCharge.Name = "bp_ForcedCharge";
+            this.bp_ForcedCharge.Size = new System.Drawing.Size(110, 23);
+            this.bp_ForcedCharge.TabIndex = 0;
+            this.bp_ForcedCharge.Text = "Forced charge";
+            this.bp_ForcedCharge.UseVisualStyleBackColor = true;
+            this.bp_ForcedCharge.Click += new System.EventHandler(this.bp_ForcedCharge_Click);
             // 
             // S300Reset_Comp
             // 
