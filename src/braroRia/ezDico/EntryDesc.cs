@@ -118,9 +118,7 @@ namespace braroRia.ezDico
         /// </summary>
         public bool isValid(EntryConf conf)
         {
-            bool valid = true;
-
-            return valid;
+            return true;
         }
     }
 }

@@ -83,8 +83,7 @@ namespace braroRia.norbeLor
 
         public ezRequestTrame Request(ezRequestTrame request)
         {
-            ezRequestTrame reqt_rsp = ezRequestBuilder.manageGetRequest(ssp, request);
-            return reqt_rsp;
+            return ezRequestBuilder.manageGetRequest(ssp, request);
         }
 
 
